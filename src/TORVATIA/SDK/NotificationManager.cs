@@ -110,7 +110,7 @@ namespace TORVATIA.SDK
 				
 					Debug.Log("TORVATIA NotificationManager UpdateLocalNotifications: notificationTime "+notificationTime+" now "+nowTime+" notifTime "+notifTime);
 					NotificationManager.SetOnesNotification("DoubleTokens" + i, 
-					                                        TextPresets.Additional_lost_christmas_gifts_appeared,
+					                                        TextPresets.Get(TextPresets.Additional_lost_christmas_gifts_appeared),
 					                                        notifTime);
 					i++;
 				}	
