@@ -62,7 +62,7 @@ public class HalloweenIsOverOfferTests
     }
 
     [Fact]
-    public void ALowerRankGetsOneSplashAndShowingAgainAddsNoSecondHandler()
+    public void ALowerRankGetsOneSplashAndShowingAgainAddsNoSecondHandlers()
     {
         showWithRank(500);
         click(offerOk);
@@ -74,6 +74,9 @@ public class HalloweenIsOverOfferTests
         offer.gameObject.SetActive(true);
         click(offerOk);
         Assert.Equal(new[] { SplashController.SplashNames.HalloweenGift }, splashes.OpenedSplashes);
+        int presses = 0;
+        click(splashes.halloweenGift.OnPressOk(() => presses++).btn_ok);
+        Assert.Equal(1, presses);
     }
 
     [Fact]
