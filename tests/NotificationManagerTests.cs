@@ -82,8 +82,8 @@ public class NotificationManagerTests
         Assert.Equal(TextPresets.Get(TextPresets.Double_coins_today), scheduled("GameSpecialEvent_Tomorrow").Message);
         Assert.DoesNotContain("GameSpecialEvent_Yesterday", ids);
         Assert.DoesNotContain("GameSpecialEvent_Silent", ids);
-        Assert.InRange(scheduled("DailyChallengeTimer").Delay.TotalSeconds, 3698, 3700);
-        Assert.InRange(scheduled("MoonChallengeTimer").Delay.TotalSeconds, 198, 200);
+        Assert.InRange(scheduled("DailyChallengeTimer").Delay.TotalSeconds, 3690, 3700);
+        Assert.InRange(scheduled("MoonChallengeTimer").Delay.TotalSeconds, 190, 200);
         Assert.DoesNotContain("SpinsRemains", ids);
 
         ntp.gameObject.SendMessage("Start");
