@@ -17,10 +17,7 @@ namespace TORVATIA
             new GameEvent(28, TextPresets.Rare_parts_sale_today)
         };
 
-        public static Dictionary<int, string> AllGameEventNotifications
-        {
-            get { return gameEvents.ToDictionary(gameEvent => gameEvent.DayActivated, gameEvent => gameEvent.NotificationText); }
-        }
+        public static readonly Dictionary<int, string> AllGameEventNotifications = gameEvents.ToDictionary(gameEvent => gameEvent.DayActivated, gameEvent => gameEvent.NotificationText);
 
         /// <summary>
         /// The next events after today in day order, running on into the next month.
