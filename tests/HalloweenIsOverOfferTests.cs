@@ -58,7 +58,7 @@ public class HalloweenIsOverOfferTests
         click(gift.btn_ok);
         Assert.False(gift.gameObject.activeSelf);
         Assert.Empty(splashes.OpenedSplashes);
-        Assert.Equal(new[] { "612" }, PlayerPrefsX.GetStringArray("PurchasedEquipment"));
+        Assert.Equal(new[] { "612", "611" }, PlayerPrefsX.GetStringArray("PurchasedEquipment"));
     }
 
     [Fact]
@@ -69,7 +69,7 @@ public class HalloweenIsOverOfferTests
         Assert.Equal(611, splashes.halloweenGift.SpriteID);
         click(splashes.halloweenGift.btn_ok);
         Assert.False(splashes.halloweenGift.gameObject.activeSelf);
-        Assert.Equal(new[] { "612" }, PlayerPrefsX.GetStringArray("PurchasedEquipment"));
+        Assert.Equal(new[] { "611" }, PlayerPrefsX.GetStringArray("PurchasedEquipment"));
 
         offer.gameObject.SetActive(true);
         click(offerOk);
@@ -89,5 +89,8 @@ public class HalloweenIsOverOfferTests
 
         showWithRank(null);
         Assert.Equal("Halloween is over. See you next year!", offerText.Text);
+        click(offerOk);
+        Assert.False(splashes.halloweenGift.gameObject.activeSelf);
+        Assert.Empty(PlayerPrefsX.GetStringArray("PurchasedEquipment"));
     }
 }

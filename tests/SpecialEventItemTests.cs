@@ -9,7 +9,9 @@ public class SpecialEventItemTests
 {
     class TwoLootEvent : SpecialEventItem
     {
+        public int Gifts;
         public override int SpecialLootNeeded { get { return 2; } }
+        protected override void giveEventGift() { Gifts++; base.giveEventGift(); }
     }
 
     public SpecialEventItemTests()
@@ -25,7 +27,8 @@ public class SpecialEventItemTests
     [Fact]
     public void LootsAreSavedOncePerCellAndTheGoalGivesTheGift()
     {
-        SpecialEventItem item = hunt(new TwoLootEvent());
+        TwoLootEvent item = new TwoLootEvent();
+        hunt(item);
 
         item.SetLootFounded(new Vector3(1.2f, 0, -0.5f));
         item.SetLootFounded(new Vector3(1.9f, 0, -0.9f));
@@ -41,6 +44,10 @@ public class SpecialEventItemTests
         Assert.Equal(new[] { "700" }, PlayerPrefsX.GetStringArray("PurchasedEquipment"));
         Assert.Equal(new[] { "Hunt" }, PlayerPrefsX.GetStringArray("CompletedEvents"));
         Assert.Equal("", PlayerPrefs.GetString("SpecialEvent_Hunt"));
+
+        item.SetLootFounded(new Vector3(5, 5, 5));
+        item.SetLootFounded(new Vector3(9, 9, 9));
+        Assert.Equal(1, item.Gifts);
     }
 
     [Fact]

@@ -219,12 +219,12 @@ namespace TORVATIA.DataItem
             {
                 specialLootsID.Add(lootID, true);
                 saveFoundedSpecialLoots();
-            }
 
-            // This check runs even when the loot was already recorded, so every call at or past
-            // the goal runs giveEventGift again.
-            if (SpecialLootsFounded >= SpecialLootNeeded)
-                giveEventGift();
+                // Only the loot that meets the goal gives the gift, so a loot already recorded or
+                // one past the goal gives it no more. A goal not set (-1) is met by the first loot.
+                if (specialLootsID.Count == Math.Max(SpecialLootNeeded, 1))
+                    giveEventGift();
+            }
         }
 
         public bool LootWasFounded(Vector3 positionOfLoot)

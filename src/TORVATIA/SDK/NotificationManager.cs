@@ -138,9 +138,8 @@ namespace TORVATIA.SDK
 				{
 					string text = TextPresets.Get(GameEventsData.AllGameEventNotifications[gameEvent.DayActivated]);
 					// A day number smaller than today's is taken as next month, for example day 3
-					// seen on the 20th. A day number the current month lacks makes the DateTime
-					// constructor throw.
-					DateTime gameEventdate = new DateTime(timeNow.Year, timeNow.Month, gameEvent.DayActivated, 10, 0, 0);
+					// seen on the 20th. A day number the current month lacks becomes its last day.
+					DateTime gameEventdate = new DateTime(timeNow.Year, timeNow.Month, Math.Min(gameEvent.DayActivated, DateTime.DaysInMonth(timeNow.Year, timeNow.Month)), 10, 0, 0);
 					if (gameEvent.DayActivated < timeNow.Day)
 						gameEventdate = gameEventdate.AddMonths(1);
 
@@ -230,9 +229,8 @@ namespace TORVATIA.SDK
 			}
 			TimeSpan nextSpinTimeSpan = spinTime.Value - now;
 			Debug.Log("(3dc939-61ec09) nextSpinTimeSpan : " + nextSpinTimeSpan);
-			// Math.Abs turns a next spin time already past into a positive delay of the same size,
-			// not into an immediate reminder.
-			double timeLeftSeconds = Math.Abs(nextSpinTimeSpan.TotalSeconds);
+			// A next spin time already past gives an immediate reminder.
+			double timeLeftSeconds = Math.Max(0, nextSpinTimeSpan.TotalSeconds);
 
 			SetOnesNotification("SpinsRemains", TextPresets.Get(TextPresets.Free_roulette_spin_is_available), timeLeftSeconds);
 		}

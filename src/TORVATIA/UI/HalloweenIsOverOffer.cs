@@ -35,6 +35,9 @@ namespace TORVATIA.UI
         protected override void closeWindowAction(object sender)
         {
             base.closeWindowAction(sender);
+            // No rank, no gift.
+            if (position < 0)
+                return;
             HalloweenGift gift = SplashController.Instance.halloweenGift;
             if (position < 5)
             {
@@ -49,7 +52,7 @@ namespace TORVATIA.UI
                 {
                     gift.SetSprite(611).OnPressOk(() =>
                     {
-                        CoreDataShop.PurchaseEquipment(612);
+                        CoreDataShop.PurchaseEquipment(611);
                         gift.CloseSplash();
                     }).Open();
                 }).OpenSplash();
@@ -58,7 +61,7 @@ namespace TORVATIA.UI
             {
                 gift.SetSprite(611).OnPressOk(() =>
                 {
-                    CoreDataShop.PurchaseEquipment(612);
+                    CoreDataShop.PurchaseEquipment(611);
                     gift.CloseSplash();
                 }).OpenSplash();
             }
