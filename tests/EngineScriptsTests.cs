@@ -7,9 +7,9 @@ using Xunit;
 // The tests share static state (PlayerPrefs, singletons), so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class EngineJobsTests
+public class EngineScriptsTests
 {
-    public EngineJobsTests()
+    public EngineScriptsTests()
     {
         PlayerPrefs.DeleteAll();
     }
