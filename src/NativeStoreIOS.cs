@@ -33,9 +33,7 @@ public class NativeStoreIOS : BaseSDKManager {
 	public static void InitStore (NativeStoreIOS instancePref) {
 		if (instanceCache == null) {
 
-			NativeStoreIOS obj = GameObject.Instantiate(instancePref) as NativeStoreIOS;
-
-			instanceCache = obj;		
+			instanceCache = GameObject.Instantiate(instancePref) as NativeStoreIOS;
 			
 			Instance.Init();
 		}

@@ -65,9 +65,7 @@ namespace TORVATIA.SDK
 
 		public static string[] GetAllReceivedNotifiactionID()
 		{
-			string[] NotificationsIDs = PlayerPrefsX.GetStringArray("NotificationIds");
-		
-			return NotificationsIDs;
+			return PlayerPrefsX.GetStringArray("NotificationIds");
 		}
 
 		/// <summary>
